@@ -3,7 +3,6 @@ using Assets.Source.GarageSystem;
 using Assets.Source.DataControl.Profile;
 using Assets.Source.DataControl.VehiclesData;
 using Assets.Source.DataControl.CarsData.Components;
-using Assets.Source.EffectSystem;
 
 /// <summary>
 /// The paint arrays are parallel: customColors, paintPrice and paintButton share one paint index.

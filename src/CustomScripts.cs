@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Source.RaceManagement;
 using Assets.Source.DataControl.Profile;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
