@@ -146,7 +146,7 @@ namespace UnityEngine
 
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
-            localEulerAngles = localEulerAngles + eulers;
+            localEulerAngles += eulers;
         }
     }
 
