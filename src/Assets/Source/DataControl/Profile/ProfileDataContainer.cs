@@ -24,7 +24,7 @@ namespace Assets.Source.DataControl.Profile
 
         public void subtractCash(int cash)
         {
-            PlayerPrefs.SetInt("UserCash", getUserCash() - cash);
+            addUserCash(-cash);
         }
 
         /// <summary>
