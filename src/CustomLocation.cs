@@ -19,45 +19,45 @@ public class CustomLocation : MonoBehaviour
     
     public void CityHighWay()
     {
-        LeanTween.scale(cityButton, new Vector2(1.1f, 1.1f), scaleSpeed);
-        LeanTween.scale(desertButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(iceLandButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(snowButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(bridgeButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(cityButton, new Vector3(1.1f, 1.1f, 1f), scaleSpeed);
+        LeanTween.scale(desertButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(iceLandButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(snowButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(bridgeButton, new Vector3(1f, 1f, 1f), scaleSpeed);
     }
 
     public void IceLandHighWay()
     {
-        LeanTween.scale(iceLandButton, new Vector2(1.1f, 1.1f), scaleSpeed);
-        LeanTween.scale(desertButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(cityButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(snowButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(bridgeButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(iceLandButton, new Vector3(1.1f, 1.1f, 1f), scaleSpeed);
+        LeanTween.scale(desertButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(cityButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(snowButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(bridgeButton, new Vector3(1f, 1f, 1f), scaleSpeed);
     }
 
     public void DesertHighWay()
     {
-        LeanTween.scale(desertButton, new Vector2(1.1f, 1.1f), scaleSpeed);
-        LeanTween.scale(cityButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(iceLandButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(snowButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(bridgeButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(desertButton, new Vector3(1.1f, 1.1f, 1f), scaleSpeed);
+        LeanTween.scale(cityButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(iceLandButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(snowButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(bridgeButton, new Vector3(1f, 1f, 1f), scaleSpeed);
     }
     public void SnowHighWay()
     {
-        LeanTween.scale(snowButton, new Vector2(1.1f, 1.1f), scaleSpeed);
-        LeanTween.scale(desertButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(cityButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(iceLandButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(bridgeButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(snowButton, new Vector3(1.1f, 1.1f, 1f), scaleSpeed);
+        LeanTween.scale(desertButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(cityButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(iceLandButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(bridgeButton, new Vector3(1f, 1f, 1f), scaleSpeed);
     }
 
     public void BridgeHighWay()
     {
-        LeanTween.scale(bridgeButton, new Vector2(1.1f, 1.1f), scaleSpeed);
-        LeanTween.scale(snowButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(desertButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(cityButton, new Vector2(1f, 1f), scaleSpeed);
-        LeanTween.scale(iceLandButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(bridgeButton, new Vector3(1.1f, 1.1f, 1f), scaleSpeed);
+        LeanTween.scale(snowButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(desertButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(cityButton, new Vector3(1f, 1f, 1f), scaleSpeed);
+        LeanTween.scale(iceLandButton, new Vector3(1f, 1f, 1f), scaleSpeed);
     }
 }

@@ -25,15 +25,15 @@ public class CustomScripts : MonoBehaviour
     public void SetCareerModeTrue()
     {
         // The chosen mode button grows to 1.1 by 1.2 while the other returns to 1.
-        LeanTween.scale(careerButton, new Vector2(1.1f, 1.2f), scaleSpeed);
-        LeanTween.scale(endlessButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(careerButton, new Vector3(1.1f, 1.2f, 1f), scaleSpeed);
+        LeanTween.scale(endlessButton, new Vector3(1f, 1f, 1f), scaleSpeed);
         AdmobController.instance.ShowBanner();
         GameManager.Instance.isCareerMode = true;
     }
     public void SetCareerModeFalse()
     {
-        LeanTween.scale(endlessButton, new Vector2(1.1f, 1.2f), scaleSpeed);
-        LeanTween.scale(careerButton, new Vector2(1f, 1f), scaleSpeed);
+        LeanTween.scale(endlessButton, new Vector3(1.1f, 1.2f, 1f), scaleSpeed);
+        LeanTween.scale(careerButton, new Vector3(1f, 1f, 1f), scaleSpeed);
         AdmobController.instance.ShowBanner();
         GameManager.Instance.isCareerMode = false;
 
@@ -92,14 +92,14 @@ public class CustomScripts : MonoBehaviour
         if (selectedLevelButton == null)
         {
             selectedLevelButton = EventSystem.current.currentSelectedGameObject;
-            LeanTween.scale(selectedLevelButton, new Vector2(1.3f, 1.3f), 0.3f);
+            LeanTween.scale(selectedLevelButton, new Vector3(1.3f, 1.3f, 1f), 0.3f);
         }
         else
         { 
-            LeanTween.scale(selectedLevelButton, new Vector2(1f, 1f), 0.3f);
+            LeanTween.scale(selectedLevelButton, new Vector3(1f, 1f, 1f), 0.3f);
 
             selectedLevelButton = EventSystem.current.currentSelectedGameObject;
-            LeanTween.scale(selectedLevelButton, new Vector2(1.3f, 1.3f), 0.3f);
+            LeanTween.scale(selectedLevelButton, new Vector3(1.3f, 1.3f, 1f), 0.3f);
         }
     }
 
@@ -120,14 +120,14 @@ public class CustomScripts : MonoBehaviour
         if (selectedLevelButton == null)
         {
             selectedLevelButton = EventSystem.current.currentSelectedGameObject;
-            LeanTween.scale(selectedLevelButton, new Vector2(1.3f, 1.3f), 0.3f);
+            LeanTween.scale(selectedLevelButton, new Vector3(1.3f, 1.3f, 1f), 0.3f);
         }
         else
         {
-            LeanTween.scale(selectedLevelButton, new Vector2(1f, 1f), 0.3f);
+            LeanTween.scale(selectedLevelButton, new Vector3(1f, 1f, 1f), 0.3f);
 
             selectedLevelButton = EventSystem.current.currentSelectedGameObject;
-            LeanTween.scale(selectedLevelButton, new Vector2(1.3f, 1.3f), 0.3f);
+            LeanTween.scale(selectedLevelButton, new Vector3(1.3f, 1.3f, 1f), 0.3f);
         }
     }
 

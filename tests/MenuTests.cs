@@ -26,7 +26,7 @@ public class MenuTests : GameTest
         Click("Career");
         Host.Run(0.4f);
         Assert.True(GameManager.Instance.isCareerMode);
-        Assert.Equal(new Vector3(1.1f, 1.2f, 0), Find("Career").transform.localScale);
+        Assert.Equal(new Vector3(1.1f, 1.2f, 1), Find("Career").transform.localScale);
         Assert.Equal(1f, Scale("Endless"));
         Click("Next");
         Assert.True(Find("CareerPanel").activeSelf);
@@ -55,7 +55,7 @@ public class MenuTests : GameTest
             new object[] { game.modeType, game.MissionReward, game.flagDistance, game.totalOvertakes, game.missionMinutes, game.missionSeconds, game.objective, game.currentMissionNumber });
         Host.Run(0.4f);
         Assert.Equal(1f, Scale("Level4"));
-        Assert.Equal(1.3f, Scale("Level2"));
+        Assert.Equal(new Vector3(1.3f, 1.3f, 1), Find("Level2").transform.localScale);
 
         Get<CustomScripts>("CustomScripts").SetLevelData(20);
         Get<CustomScripts>("CustomScripts").SetLevelData(-1);
@@ -110,7 +110,10 @@ public class MenuTests : GameTest
         Click(map);
         Host.Run(0.4f);
         foreach (var other in maps)
-            Assert.Equal(other == map ? 1.1f : 1f, Scale(other));
+        {
+            var scale = other == map ? 1.1f : 1f;
+            Assert.Equal(new Vector3(scale, scale, 1), Find(other).transform.localScale);
+        }
         Assert.Equal(world, GameDataContainer.instance.worldType);
         Assert.Equal(worldName, GameManager.Instance.worldType);
     }
@@ -129,8 +132,8 @@ public class MenuTests : GameTest
         Click("OneWay");
         Host.Run(0.4f);
         Assert.Equal(GameDataContainer.GAME_TYPE.ONE_WAY, GameDataContainer.instance.gameType);
-        Assert.Equal(1.1f, Scale("OneWay"));
-        Assert.Equal(1f, Scale("TwoWays"));
+        Assert.Equal(new Vector3(1.1f, 1.1f, 1), Find("OneWay").transform.localScale);
+        Assert.Equal(new Vector3(1, 1, 1), Find("TwoWays").transform.localScale);
         Assert.Equal("700", Get<Text>("BestOneWay").text);
         Assert.Equal("900", Get<Text>("BestTwoWays").text);
         ProfileDataContainer.instance.setHighestScoreOneWay(800);

@@ -61,15 +61,15 @@ namespace Assets.Source.UI
             // An interstitial may appear on every mode tap, before the selection is applied.
             AdmobController.instance.ShowInterstitial(false);
             // Selected button grows to 1.1 and the other returns to 1.0 over scaleSpeed seconds.
-            LeanTween.scale(oneWayButton, new Vector2(1.1f,1.1f),scaleSpeed);
-            LeanTween.scale(twoWayButton, new Vector2(1.0f,1.0f), scaleSpeed);
+            LeanTween.scale(oneWayButton, new Vector3(1.1f,1.1f,1f),scaleSpeed);
+            LeanTween.scale(twoWayButton, new Vector3(1.0f,1.0f,1f), scaleSpeed);
             GameDataContainer.instance.gameType = GameDataContainer.GAME_TYPE.ONE_WAY;
         }
         public void selectGameTypeTwoWays()
         {
             AdmobController.instance.ShowInterstitial(false);
-            LeanTween.scale(twoWayButton, new Vector2(1.1f,1.1f), scaleSpeed);
-            LeanTween.scale(oneWayButton, new Vector2(1.0f,1.0f), scaleSpeed);
+            LeanTween.scale(twoWayButton, new Vector3(1.1f,1.1f,1f), scaleSpeed);
+            LeanTween.scale(oneWayButton, new Vector3(1.0f,1.0f,1f), scaleSpeed);
             GameDataContainer.instance.gameType = GameDataContainer.GAME_TYPE.TWO_WAYS;
         }
         #endregion
