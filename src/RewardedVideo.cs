@@ -44,7 +44,7 @@ public class RewardedVideo : MonoBehaviour
     /// Cash is added only on Finished. Skipped grants nothing, and Failed opens the unavailable
     /// dialog.
     /// </summary>
-    private void AdCallbackhanler(ShowResult result)
+    private void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {
@@ -65,7 +65,7 @@ public class RewardedVideo : MonoBehaviour
     public void ShowRewardAd()
     {
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhanler;
+        options.resultCallback = AdCallbackHandler;
         // When no ad is ready, nothing is shown and the callback never runs.
         if (Advertisement.IsReady(placementId))
         {

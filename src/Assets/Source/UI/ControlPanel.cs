@@ -169,7 +169,7 @@ namespace Assets.Source.UI
             ShowOptions options = new ShowOptions();
             // The callback is attached before checking readiness; if the zone is not ready nothing
             // is shown and no callback fires.
-            options.resultCallback = AdCallbackhanler;
+            options.resultCallback = AdCallbackHandler;
 
             if (Advertisement.IsReady(zone))
             {
@@ -177,7 +177,7 @@ namespace Assets.Source.UI
             }
         }
 
-        private void AdCallbackhanler(ShowResult result)
+        private void AdCallbackHandler(ShowResult result)
         {
             switch (result)
             {

@@ -104,7 +104,7 @@ namespace Assets.Source.UI
         public void ShowAd(string zone = "rewardedVideo")
         {
             ShowOptions options = new ShowOptions();
-            options.resultCallback = AdCallbackhanler;
+            options.resultCallback = AdCallbackHandler;
 
             if (Advertisement.IsReady(zone))
             {
@@ -112,7 +112,7 @@ namespace Assets.Source.UI
             }
         }
 
-        private void AdCallbackhanler(ShowResult result)
+        private void AdCallbackHandler(ShowResult result)
         {
             switch (result)
             {
