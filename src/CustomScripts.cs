@@ -107,7 +107,7 @@ public class CustomScripts : MonoBehaviour
     /// Sets totalOvertakes instead of flagDistance. Whatever field a mission does not set keeps its
     /// value from the previous mission.
     /// </summary>
-    void ManagerOverTakeLevelData(int reward, int totalOvertakes, int min, int seconds, string objective, int missionNumber)
+    void ManageOverTakeLevelData(int reward, int totalOvertakes, int min, int seconds, string objective, int missionNumber)
     {
         GameManager.Instance.MissionReward = reward;
         GameManager.Instance.missionMinutes = min;
@@ -149,16 +149,16 @@ public class CustomScripts : MonoBehaviour
                 break;
             case 2:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(2100, 5 , 3, 10, "Overtake 5 Cars in 3:10", number);
+                ManageOverTakeLevelData(2100, 5 , 3, 10, "Overtake 5 Cars in 3:10", number);
 
                 break;
             case 3:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(2300,7, 4, 15, "Overtake 7 Cars in 4:15", number);
+                ManageOverTakeLevelData(2300,7, 4, 15, "Overtake 7 Cars in 4:15", number);
                 break;
             case 4:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(2400, 10, 4, 50, "Overtake 10 Cars in 4:50", number);
+                ManageOverTakeLevelData(2400, 10, 4, 50, "Overtake 10 Cars in 4:50", number);
                 break;
 
             case 5:
@@ -175,7 +175,7 @@ public class CustomScripts : MonoBehaviour
                 break;
             case 8:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(3500, 12, 4, 30, "Overtake 12 Cars in 3:50", number);
+                ManageOverTakeLevelData(3500, 12, 4, 30, "Overtake 12 Cars in 3:50", number);
                 break;
             case 9:
                 GameManager.Instance.modeType = "CoverDistance";
@@ -195,11 +195,11 @@ public class CustomScripts : MonoBehaviour
                 break;
             case 13:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(4500, 15, 6, 15, "Overtake 15 Cars in 6:15", number);
+                ManageOverTakeLevelData(4500, 15, 6, 15, "Overtake 15 Cars in 6:15", number);
                 break;
             case 14:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(4750, 15, 4, 45, "Overtake 15 Cars in 4:45", number);
+                ManageOverTakeLevelData(4750, 15, 4, 45, "Overtake 15 Cars in 4:45", number);
                 break;
             case 15:
                 GameManager.Instance.modeType = "CoverDistance";
@@ -215,11 +215,11 @@ public class CustomScripts : MonoBehaviour
                 break;
             case 18:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(5850, 20, 5, 45, "Overtake 20 Cars in 5:45", number);
+                ManageOverTakeLevelData(5850, 20, 5, 45, "Overtake 20 Cars in 5:45", number);
                 break;
             case 19:
                 GameManager.Instance.modeType = "OvertakeMission";
-                ManagerOverTakeLevelData(6000, 25, 6, 15, "Overtake 25 Cars in 6:55", number);
+                ManageOverTakeLevelData(6000, 25, 6, 15, "Overtake 25 Cars in 6:55", number);
                 break;
         }
     }
