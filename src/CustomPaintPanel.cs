@@ -48,7 +48,7 @@ public class CustomPaintPanel : MonoBehaviour
                 PlayerPrefs.SetInt(paintButton[index].name, 6676);
                 paintButton[index].GetChild(0).gameObject.SetActive(false);
                 paintButton[index].GetChild(1).gameObject.SetActive(false);
-                ProfileDataContainer.instance.subtractCash((ushort)paintPrice[index]);
+                ProfileDataContainer.instance.subtractCash(paintPrice[index]);
             }
                 _carIndex = GarageMaster.instance.carSelectionIndex;
                 _carDataSlot = CarsResourcesContainer.instance.carsDataSlots[_carIndex];
