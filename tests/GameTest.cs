@@ -53,9 +53,9 @@ public abstract class GameTest : IDisposable
         Assert.True(Host.Click(Get<Button>(name)), name + " could not be pressed");
     }
 
-    protected static float Scale(string name)
+    protected static Vector3 Scale(string name)
     {
-        return Find(name).transform.localScale.x;
+        return Find(name).transform.localScale;
     }
 
     /// <summary>Loads the scene and runs its first frame.</summary>

@@ -17,7 +17,7 @@ public class MenuTests : GameTest
         Click("Endless");
         Host.Run(0.4f);
         Assert.False(GameManager.Instance.isCareerMode);
-        Assert.Equal(1.1f, Scale("Endless"));
+        Assert.Equal(new Vector3(1.1f, 1.2f, 1), Scale("Endless"));
         Click("Next");
         Assert.True(Find("GameTypePanel").activeSelf);
         Assert.False(Find("CareerPanel").activeSelf);
@@ -26,8 +26,8 @@ public class MenuTests : GameTest
         Click("Career");
         Host.Run(0.4f);
         Assert.True(GameManager.Instance.isCareerMode);
-        Assert.Equal(new Vector3(1.1f, 1.2f, 1), Find("Career").transform.localScale);
-        Assert.Equal(1f, Scale("Endless"));
+        Assert.Equal(new Vector3(1.1f, 1.2f, 1), Scale("Career"));
+        Assert.Equal(new Vector3(1, 1, 1), Scale("Endless"));
         Click("Next");
         Assert.True(Find("CareerPanel").activeSelf);
         Assert.False(Find("GameTypePanel").activeSelf);
@@ -54,8 +54,8 @@ public class MenuTests : GameTest
         Assert.Equal(new object[] { "CoverDistance", 1300, 2500, 7, 3, 10, "Ride 2.5KM 3:10", 1 },
             new object[] { game.modeType, game.MissionReward, game.flagDistance, game.totalOvertakes, game.missionMinutes, game.missionSeconds, game.objective, game.currentMissionNumber });
         Host.Run(0.4f);
-        Assert.Equal(1f, Scale("Level4"));
-        Assert.Equal(new Vector3(1.3f, 1.3f, 1), Find("Level2").transform.localScale);
+        Assert.Equal(new Vector3(1, 1, 1), Scale("Level4"));
+        Assert.Equal(new Vector3(1.3f, 1.3f, 1), Scale("Level2"));
 
         Get<CustomScripts>("CustomScripts").SetLevelData(20);
         Get<CustomScripts>("CustomScripts").SetLevelData(-1);
@@ -112,7 +112,7 @@ public class MenuTests : GameTest
         foreach (var other in maps)
         {
             var scale = other == map ? 1.1f : 1f;
-            Assert.Equal(new Vector3(scale, scale, 1), Find(other).transform.localScale);
+            Assert.Equal(new Vector3(scale, scale, 1), Scale(other));
         }
         Assert.Equal(world, GameDataContainer.instance.worldType);
         Assert.Equal(worldName, GameManager.Instance.worldType);
@@ -128,12 +128,12 @@ public class MenuTests : GameTest
         Click("TwoWays");
         Host.Run(0.4f);
         Assert.Equal(GameDataContainer.GAME_TYPE.TWO_WAYS, GameDataContainer.instance.gameType);
-        Assert.Equal(1.1f, Scale("TwoWays"));
+        Assert.Equal(new Vector3(1.1f, 1.1f, 1), Scale("TwoWays"));
         Click("OneWay");
         Host.Run(0.4f);
         Assert.Equal(GameDataContainer.GAME_TYPE.ONE_WAY, GameDataContainer.instance.gameType);
-        Assert.Equal(new Vector3(1.1f, 1.1f, 1), Find("OneWay").transform.localScale);
-        Assert.Equal(new Vector3(1, 1, 1), Find("TwoWays").transform.localScale);
+        Assert.Equal(new Vector3(1.1f, 1.1f, 1), Scale("OneWay"));
+        Assert.Equal(new Vector3(1, 1, 1), Scale("TwoWays"));
         Assert.Equal("700", Get<Text>("BestOneWay").text);
         Assert.Equal("900", Get<Text>("BestTwoWays").text);
         ProfileDataContainer.instance.setHighestScoreOneWay(800);
